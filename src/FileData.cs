@@ -1,0 +1,11 @@
+#pragma warning disable 612, 618
+
+/// <summary>
+/// Mutable struct: copies share the same buffer array and translation service.
+/// </summary>
+struct FileData
+{
+	public byte[] uchBuffer;
+	public string strFileName;
+	public I18nManager rm;
+}

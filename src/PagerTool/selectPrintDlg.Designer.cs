@@ -337,12 +337,7 @@ namespace PagerTool
 		}
 		private void numLogStart_ValueChanged(object sender, EventArgs e)
 		{
-			int	result;
-			
-			if (int.TryParse(numLogStart.Text, out result))
-			{
-				numLogEnd.Text = (result + 1000).ToString();
-			}
+			numLogEnd.Value = Math.Min(numLogStart.Value + 1000, numLogEnd.Maximum);
 		}
 		private void numLogStart_KeyUp(object sender, KeyEventArgs e)
 		{

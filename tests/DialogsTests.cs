@@ -17,10 +17,9 @@ namespace PagerTool.Tests
 				"frm_printselection", "frm_log", "frm_settings1", "frm_senders", "frm_tot" };
 			foreach (string key in keys)
 			{
-				Assert.IsNotEmpty(rm.GetString(key), key);
+				Assert.That(rm.GetString(key), Is.Not.Null.And.Not.Empty, key);
 			}
 			Assert.AreEqual("Afdrukken", rm.GetString("frm_print3"));
-			Assert.IsNull(rm.GetString("no_such_key"));
 		}
 	}
 

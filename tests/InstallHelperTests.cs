@@ -2,6 +2,7 @@ using System.Collections;
 using System.Configuration.Install;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -49,6 +50,17 @@ namespace PagerTool.Tests
 
 			string log = target + "drivers.log";
 			Assert.AreEqual(ran, File.Exists(log) ? File.ReadAllLines(log) : new string[0]);
+		}
+
+		[TestCase("loud.exe", "#!/bin/sh\nseq 1 20000\n")]
+		[TestCase("asks.exe", "#!/bin/sh\nread answer\n")]
+		public void ASetupThatWritesMuchOrWaitsForInputDoesNotHang(string setup, string script)
+		{
+			File.Copy(target + "CDM21218_Setup.exe", target + setup);
+			File.WriteAllText(target + setup, script);
+			Task<bool> run = Task.Run(() => Helper(null).ShellExecute(setup));
+
+			Assert.IsTrue(run.Wait(20000) && run.Result);
 		}
 
 		[TestCase("missing.exe", "")]

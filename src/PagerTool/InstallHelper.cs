@@ -1,8 +1,10 @@
 using System.ComponentModel;
 using System.Configuration.Install;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 namespace PagerTool
 {
@@ -64,6 +66,9 @@ namespace PagerTool
 				process = new Process();
 				process.StartInfo = info;
 				process.Start();
+				// The setup gets no input, and its stdout is read alongside stderr, so neither blocks.
+				process.StandardInput.Close();
+				Task<string> output = process.StandardOutput.ReadToEndAsync();
 
 				message = "";
 
@@ -76,9 +81,10 @@ namespace PagerTool
 					throw new System.Exception(message);
 				}
 
+				StringReader lines = new StringReader(output.Result);
 				do
 				{
-					line = process.StandardOutput.ReadLine();
+					line = lines.ReadLine();
 					if (line != null)
 					{
 						message = message + line;
@@ -97,6 +103,13 @@ namespace PagerTool
 				string msg = e.Message;
 				MessageBox.Show(null, msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
+			}
+			finally
+			{
+				if (process != null)
+				{
+					process.Dispose();
+				}
 			}
         }
         private void Dispose()

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Configuration.Install;
 using System.Reflection;
+using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using PagerTool;
@@ -21,7 +22,7 @@ static class Program
 			RunAfterInstall(args);
 			return;
 		}
-		I18nManager rm = new I18nManager();
+		ResourceManager rm = new ResourceManager("PagerTool.Strings", typeof(ProgressDlg).Assembly);
 		Form form = new Form { Text = "PagerTool example", Width = 420, Height = 200 };
 		TabControl tabs = new TabControl { Dock = DockStyle.Fill };
 		TabPage page = new TabPage("Zenders");

@@ -1,3 +1,5 @@
+using System.Resources;
+
 #pragma warning disable 612, 618
 
 /// <summary>
@@ -7,5 +9,5 @@ struct FileData
 {
 	public byte[] uchBuffer;
 	public string strFileName;
-	public I18nManager rm;
+	public ResourceManager rm;
 }

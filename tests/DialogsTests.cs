@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -9,7 +10,7 @@ namespace PagerTool.Tests
 		[Test]
 		public void EveryKeyTheDialogsAskForHasADutchText()
 		{
-			I18nManager rm = new I18nManager();
+			ResourceManager rm = new ResourceManager("PagerTool.Strings", typeof(ProgressDlg).Assembly);
 			string[] keys = { "frm_progress_title", "frm_progress_label", "frm_device_search_label",
 				"frm_receiver_progress_label", "frm_repeater_progress_label", "progress1", "progress2",
 				"frm_receiver_progress1", "frm_receiver_progress2", "frm_repeater_progress1",
@@ -25,7 +26,7 @@ namespace PagerTool.Tests
 
 	public class ProgressDlgTests
 	{
-		static readonly I18nManager rm = new I18nManager();
+		static readonly ResourceManager rm = new ResourceManager("PagerTool.Strings", typeof(ProgressDlg).Assembly);
 
 		static string Text(Form dlg, string name)
 		{
@@ -89,7 +90,7 @@ namespace PagerTool.Tests
 
 	public class SelectPrintDlgTests
 	{
-		static readonly I18nManager rm = new I18nManager();
+		static readonly ResourceManager rm = new ResourceManager("PagerTool.Strings", typeof(ProgressDlg).Assembly);
 
 		static void Click(Form dlg, string button)
 		{

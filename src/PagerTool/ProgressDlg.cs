@@ -3,6 +3,7 @@ namespace PagerTool
   using System;
   using System.ComponentModel;
   using System.Drawing;
+  using System.Resources;
   using System.Runtime.ExceptionServices;
   using System.Runtime.InteropServices;
   using System.Windows.Forms;
@@ -11,11 +12,11 @@ namespace PagerTool
   {
     private ProgressBar progressBar1;
     private Label lbProgress;
-    private I18nManager rm;
+    private ResourceManager rm;
     private Label label1;
     private Container components;
 
-    public ProgressDlg(I18nManager a_rm)
+    public ProgressDlg(ResourceManager a_rm)
     {
       // If InitializeComponent or a caption lookup throws, the flag stays false and the finally
       // block disposes the half-built form before the exception propagates.

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
+using System.Resources;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -11,7 +12,7 @@ namespace PagerTool
 {
 	public class selectPrintDlg: Form
 	{
-		private I18nManager thisRm;
+		private ResourceManager thisRm;
 		
 		/// <summary>
 		/// Dialog type, 1 = with log, 3 = settings only
@@ -43,7 +44,7 @@ namespace PagerTool
 		/// <param name="thisPrintCfg"></param>
 		/// <param name="intDlgTypeParam"></param>
 
-		public selectPrintDlg (I18nManager thisRm, PrintSettings thisPrintCfg, int intDlgTypeParam)
+		public selectPrintDlg (ResourceManager thisRm, PrintSettings thisPrintCfg, int intDlgTypeParam)
 		{
 			bool flag = false;
 			try

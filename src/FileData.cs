@@ -1,7 +1,5 @@
 using System.Resources;
 
-#pragma warning disable 612, 618
-
 /// <summary>
 /// Mutable struct: copies share the same buffer array and translation service.
 /// </summary>

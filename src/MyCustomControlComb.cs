@@ -64,12 +64,12 @@ class MyCustomControlComb : CollectionBase
 	public ComboBox AddNewButton (string e)
 	{
 		ComboBox	comboBox = new ComboBox();
-		List.Add ((object)comboBox);
+		List.Add (comboBox);
 		listAdditionalControls.Add (new ArrayList());
 		listAdditionalControlsPrevIndex.Add (new ArrayList());
 		// -1 means no previous selection has been recorded.
 		listPrevIndex.Add (-1);
-		HostForm.Controls.Add ((Control)comboBox);
+		HostForm.Controls.Add (comboBox);
 		// Count already includes the new box, giving 28 px per row with the first at iStartPosY +
 		// 28. Tag is the 1-based row number.
 		comboBox.Top = ((Count * 28) + iStartPosY);
@@ -94,7 +94,7 @@ class MyCustomControlComb : CollectionBase
 			"Mandown",
 			"Assistentie"
 		};
-		comboBox.Items.AddRange ((object[])array);
+		comboBox.Items.AddRange (array);
 		// Keeps the box drawn above other controls on the tab page.
 		comboBox.BringToFront();
 		return comboBox;
@@ -146,7 +146,7 @@ class MyCustomControlComb : CollectionBase
 		if (list != null && inxPos < list.Count)
 		{
 			ComboBox	item = list[inxPos] as ComboBox;
-			HostForm.Controls.Remove ((Control)item);
+			HostForm.Controls.Remove (item);
 			list.RemoveAt (inxPos);
 			int i = 0;
 			if (0 < list.Count)
@@ -187,7 +187,7 @@ class MyCustomControlComb : CollectionBase
 				do
 				{
 					ComboBox	item = list[i] as ComboBox;
-					HostForm.Controls.Remove ((Control)item);
+					HostForm.Controls.Remove (item);
 					i++;
 				}
 				while (i < list.Count);

@@ -75,10 +75,10 @@ class MyCustomControlLb : CollectionBase
         Label d = new Label();
         // These three adds keep the parallel lists the same length, so a row index is valid in
         // each of them.
-        List.Add((object)d);
+        List.Add(d);
         listAdditionalControls.Add(new ArrayList());
         ListNames.Add("");
-        HostForm.Controls.Add((Control)d);
+        HostForm.Controls.Add(d);
         // Count already includes the new label, so rows start one step down: with iStartPosY 10
         // the first label sits at 38 and the second at 66. Tag is the 1-based row number.
         d.Top = (Count * 28) + iStartPosY;
@@ -104,7 +104,7 @@ class MyCustomControlLb : CollectionBase
     {
         Label d = new Label();
         ((listAdditionalControls[inx] as ArrayList)).Add(d);
-        HostForm.Controls.Add((Control)d);
+        HostForm.Controls.Add(d);
         // The name carries the label's position within its row, starting at additional_label_0.
         d.Name = "additional_label_" + (((listAdditionalControls[inx] as ArrayList)).Count - 1);
              

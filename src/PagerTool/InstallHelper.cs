@@ -100,8 +100,7 @@ namespace PagerTool
 			}
 			catch (System.Exception e) 
 			{ 
-				string msg = e.Message;
-				MessageBox.Show(null, msg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(null, e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 			finally

@@ -40,10 +40,9 @@ namespace PagerTool
 
     private void DisposeComponents()
     {
-      IContainer iContainer = this.components;
-      if (iContainer != null)
+      if (this.components != null)
       {
-        iContainer.Dispose();
+        this.components.Dispose();
       }
     }
 
@@ -106,16 +105,14 @@ namespace PagerTool
         }
         else
         {
-          string str1;
           if (intDlgType == 2)
           {
-            str1 = this.rm.GetString("frm_receiver_progress_label");
+            str = this.rm.GetString("frm_receiver_progress_label");
           }
           else
           {
-            str1 = this.rm.GetString("frm_repeater_progress_label");
+            str = this.rm.GetString("frm_repeater_progress_label");
           }
-          str = str1;
         }
         this.label1.Text = str;
         // itype 1 selects the first caption set; every other value, including 0, selects the
@@ -129,16 +126,14 @@ namespace PagerTool
           }
           else
           {
-            string str3;
             if (intDlgType == 2)
             {
-              str3 = this.rm.GetString("frm_receiver_progress1");
+              str2 = this.rm.GetString("frm_receiver_progress1");
             }
             else
             {
-              str3 = this.rm.GetString("frm_repeater_progress1");
+              str2 = this.rm.GetString("frm_repeater_progress1");
             }
-            str2 = str3;
           }
           this.lbProgress.Text = str2;
         }
@@ -151,16 +146,14 @@ namespace PagerTool
           }
           else
           {
-            string str5;
             if (intDlgType == 2)
             {
-              str5 = this.rm.GetString("frm_receiver_progress2");
+              str4 = this.rm.GetString("frm_receiver_progress2");
             }
             else
             {
-              str5 = this.rm.GetString("frm_repeater_progress2");
+              str4 = this.rm.GetString("frm_repeater_progress2");
             }
-            str4 = str5;
           }
           this.lbProgress.Text = str4;
         }

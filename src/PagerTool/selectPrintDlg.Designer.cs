@@ -58,8 +58,8 @@ namespace PagerTool
 				bCancel.Text = this.thisRm.GetString ("frm_cancel");
 				label1.Text = this.thisRm.GetString ("frm_printselection");
 				cbLog.Text = this.thisRm.GetString ("frm_log");
-				cbLog.Visible = ((intDlgType == 1) ? true : false);
-				cbSettings.Visible = ((intDlgType == 3) ? false : true);
+				cbLog.Visible = (intDlgType == 1);
+				cbSettings.Visible = (intDlgType != 3);
                 string strText;
 				if (intDlgTypeParam == 3)
 				{
@@ -268,10 +268,8 @@ namespace PagerTool
 		}
 		private void bPreview_Click(object sender, EventArgs e)
 		{
-			bool	flag = true;
-			
 			isPreview = true;
-			if (cbTransmitters.Checked == flag)
+			if (cbTransmitters.Checked)
 			{
 				printCfg.bPrintZenders = true;
 			}
@@ -279,7 +277,7 @@ namespace PagerTool
 			{
 				printCfg.bPrintZenders = false;
 			}
-			if (cbSettings.Checked == flag)
+			if (cbSettings.Checked)
 			{
 				printCfg.bPrintSettings = true;
 			}
@@ -287,7 +285,7 @@ namespace PagerTool
 			{
 				printCfg.bPrintSettings = false;
 			}
-			if (cbLog.Checked == flag)
+			if (cbLog.Checked)
 			{
 				printCfg.bPrintLog = true;
 			}
@@ -295,18 +293,14 @@ namespace PagerTool
 			{
 				printCfg.bPrintLog = false;
 			}
-			decimal value = numLogStart.Value;
-			printCfg.iLogPrintStart = Convert.ToInt16(value);
-			decimal value2 = numLogEnd.Value;
-			printCfg.iLogPrintEnd = Convert.ToInt16(value2);
+			printCfg.iLogPrintStart = Convert.ToInt16(numLogStart.Value);
+			printCfg.iLogPrintEnd = Convert.ToInt16(numLogEnd.Value);
 			base.DialogResult = DialogResult.OK;
 		}
 		
 		private void bPrint_Click(object sender, EventArgs e)
 		{
-			bool	flag = true;
-			
-			if (cbTransmitters.Checked == flag)
+			if (cbTransmitters.Checked)
 			{
 				printCfg.bPrintZenders = true;
 			}
@@ -314,7 +308,7 @@ namespace PagerTool
 			{
 				printCfg.bPrintZenders = false;
 			}
-			if (cbSettings.Checked == flag)
+			if (cbSettings.Checked)
 			{
 				printCfg.bPrintSettings = true;
 			}
@@ -322,7 +316,7 @@ namespace PagerTool
 			{
 				printCfg.bPrintSettings = false;
 			}
-			if (cbLog.Checked == flag)
+			if (cbLog.Checked)
 			{
 				printCfg.bPrintLog = true;
 			}
@@ -330,10 +324,8 @@ namespace PagerTool
 			{
 				printCfg.bPrintLog = false;
 			}
-			decimal value = numLogStart.Value;
-			printCfg.iLogPrintStart = Convert.ToInt16(value);
-			decimal value2 = numLogEnd.Value;
-			printCfg.iLogPrintEnd = Convert.ToInt16(value2);
+			printCfg.iLogPrintStart = Convert.ToInt16(numLogStart.Value);
+			printCfg.iLogPrintEnd = Convert.ToInt16(numLogEnd.Value);
 			base.DialogResult = DialogResult.OK;
 		}
 		private void numLogStart_ValueChanged(object sender, EventArgs e)

@@ -59,9 +59,9 @@ class MyCustomControlComb : CollectionBase
     /// <summary>
     /// Add a new fixed button
     /// </summary>
-    /// <param name="e"></param>
+    /// <param name="strTxt"></param>
     /// <returns></returns>
-	public ComboBox AddNewButton (string e)
+	public ComboBox AddNewButton (string strTxt)
 	{
 		ComboBox	comboBox = new ComboBox();
 		List.Add (comboBox);
@@ -75,14 +75,14 @@ class MyCustomControlComb : CollectionBase
 		comboBox.Top = ((Count * 28) + iStartPosY);
 		comboBox.Left = iStartPosX;
 		comboBox.Tag = Count;
-		comboBox.Text = e;
+		comboBox.Text = strTxt;
 		comboBox.MaxLength = 16;
 		comboBox.Width = 115;
 		comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 		comboBox.MaxDropDownItems = 20;
 		// Previous selections are stored as indexes into this list, so reordering it changes what
 		// stored values mean.
-		string[] array = new string[9]
+		string[] sensorTypes = new string[9]
 		{
 			"Optiscan",
 			"Deurcontact",
@@ -94,7 +94,7 @@ class MyCustomControlComb : CollectionBase
 			"Mandown",
 			"Assistentie"
 		};
-		comboBox.Items.AddRange (array);
+		comboBox.Items.AddRange (sensorTypes);
 		// Keeps the box drawn above other controls on the tab page.
 		comboBox.BringToFront();
 		return comboBox;

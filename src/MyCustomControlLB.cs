@@ -44,10 +44,10 @@ class MyCustomControlLb : CollectionBase
     {
         // AddNewButton appends an empty name for the new row; this overwrites that last entry with
         // the real name.
-        Label n = AddNewButton(strTxt);
-        n.AutoSize = true;
+        Label label = AddNewButton(strTxt);
+        label.AutoSize = true;
         ListNames[ListNames.Count - 1] = strName;
-        return n;
+        return label;
     }
 
     /// <summary>
@@ -68,27 +68,27 @@ class MyCustomControlLb : CollectionBase
     /// <summary>
     /// Add a new fixed label
     /// </summary>
-    /// <param name="e"></param>
+    /// <param name="strTxt"></param>
     /// <returns></returns>
-    public Label AddNewButton(string e)
+    public Label AddNewButton(string strTxt)
     {
-        Label d = new Label();
+        Label label = new Label();
         // These three adds keep the parallel lists the same length, so a row index is valid in
         // each of them.
-        List.Add(d);
+        List.Add(label);
         listAdditionalControls.Add(new ArrayList());
         ListNames.Add("");
-        HostForm.Controls.Add(d);
+        HostForm.Controls.Add(label);
         // Count already includes the new label, so rows start one step down: with iStartPosY 10
         // the first label sits at 38 and the second at 66. Tag is the 1-based row number.
-        d.Top = (Count * 28) + iStartPosY;
-        d.Left = iStartPosX;
-        d.Tag = Count;
-        d.Text = e;
-        d.BackColor = System.Drawing.Color.Transparent;
-        Size textSize = TextRenderer.MeasureText(e, d.Font);
-        d.Size = textSize;
-        return d;
+        label.Top = (Count * 28) + iStartPosY;
+        label.Left = iStartPosX;
+        label.Tag = Count;
+        label.Text = strTxt;
+        label.BackColor = System.Drawing.Color.Transparent;
+        Size textSize = TextRenderer.MeasureText(strTxt, label.Font);
+        label.Size = textSize;
+        return label;
     }
     
     
@@ -102,21 +102,21 @@ class MyCustomControlLb : CollectionBase
     /// <returns></returns>
     public Label AddAdditionalControl(string strTxt, int inx, int intLeft, int intTop)
     {
-        Label d = new Label();
-        ((listAdditionalControls[inx] as ArrayList)).Add(d);
-        HostForm.Controls.Add(d);
+        Label label = new Label();
+        ((listAdditionalControls[inx] as ArrayList)).Add(label);
+        HostForm.Controls.Add(label);
         // The name carries the label's position within its row, starting at additional_label_0.
-        d.Name = "additional_label_" + (((listAdditionalControls[inx] as ArrayList)).Count - 1);
+        label.Name = "additional_label_" + (((listAdditionalControls[inx] as ArrayList)).Count - 1);
              
-        d.Top = intTop;
-        d.Left = intLeft;
+        label.Top = intTop;
+        label.Left = intLeft;
         // Unlike the fixed label, Tag here is the row index exactly as passed in.
-        d.Tag = inx;
-        d.Text = strTxt;
-        Size textSize = TextRenderer.MeasureText(strTxt, d.Font);
-        d.Size = textSize;
-        d.BackColor = System.Drawing.Color.Transparent;
-        return d;
+        label.Tag = inx;
+        label.Text = strTxt;
+        Size textSize = TextRenderer.MeasureText(strTxt, label.Font);
+        label.Size = textSize;
+        label.BackColor = System.Drawing.Color.Transparent;
+        return label;
     }
     
     /// <summary>

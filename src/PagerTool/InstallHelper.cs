@@ -18,17 +18,17 @@ namespace PagerTool
 
         public InstallHelper()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If InitializeComponent throws, the base installer is disposed before the
                 // exception leaves the constructor.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -111,7 +111,7 @@ namespace PagerTool
 				}
 			}
         }
-        private void Dispose()
+        private void DisposeComponents()
         {
             if (this.components != null)
             {
@@ -143,7 +143,7 @@ namespace PagerTool
             {
                 try
                 {
-                    this.Dispose();
+                    this.DisposeComponents();
                 }
                 finally
                 {

@@ -98,64 +98,64 @@ namespace PagerTool
       }
       else
       {
-        string str;
+        string heading;
         if (intDlgType == 1)
         {
-          str = this.rm.GetString("frm_progress_label");
+          heading = this.rm.GetString("frm_progress_label");
         }
         else
         {
           if (intDlgType == 2)
           {
-            str = this.rm.GetString("frm_receiver_progress_label");
+            heading = this.rm.GetString("frm_receiver_progress_label");
           }
           else
           {
-            str = this.rm.GetString("frm_repeater_progress_label");
+            heading = this.rm.GetString("frm_repeater_progress_label");
           }
         }
-        this.label1.Text = str;
+        this.label1.Text = heading;
         // itype 1 selects the first caption set; every other value, including 0, selects the
         // second.
         if (itype == 1)
         {
-          string str2;
+          string caption;
           if (intDlgType == 1)
           {
-            str2 = this.rm.GetString("progress1");
+            caption = this.rm.GetString("progress1");
           }
           else
           {
             if (intDlgType == 2)
             {
-              str2 = this.rm.GetString("frm_receiver_progress1");
+              caption = this.rm.GetString("frm_receiver_progress1");
             }
             else
             {
-              str2 = this.rm.GetString("frm_repeater_progress1");
+              caption = this.rm.GetString("frm_repeater_progress1");
             }
           }
-          this.lbProgress.Text = str2;
+          this.lbProgress.Text = caption;
         }
         else
         {
-          string str4;
+          string caption;
           if (intDlgType == 1)
           {
-            str4 = this.rm.GetString("progress2");
+            caption = this.rm.GetString("progress2");
           }
           else
           {
             if (intDlgType == 2)
             {
-              str4 = this.rm.GetString("frm_receiver_progress2");
+              caption = this.rm.GetString("frm_receiver_progress2");
             }
             else
             {
-              str4 = this.rm.GetString("frm_repeater_progress2");
+              caption = this.rm.GetString("frm_repeater_progress2");
             }
           }
-          this.lbProgress.Text = str4;
+          this.lbProgress.Text = caption;
         }
       }
     }

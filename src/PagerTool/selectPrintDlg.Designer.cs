@@ -46,7 +46,7 @@ namespace PagerTool
 
 		public selectPrintDlg (ResourceManager thisRm, PrintSettings thisPrintCfg, int intDlgTypeParam)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				intDlgType = intDlgTypeParam;
@@ -74,17 +74,17 @@ namespace PagerTool
 				label4.Text = this.thisRm.GetString ("frm_tot");
 				this.Text = this.thisRm.GetString ("frm_print3");
 				printCfg = thisPrintCfg;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose (true);
 				}
 			}
 		}
-		private void Dispose()
+		private void DisposeComponents()
 		{
 			if (components != null)
 			{
@@ -366,7 +366,7 @@ namespace PagerTool
 			{
 				try
 				{
-					this.Dispose();
+					this.DisposeComponents();
 				}
 				finally
 				{
